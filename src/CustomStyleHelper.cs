@@ -25,7 +25,11 @@ namespace brataVik
             textBox.ForeColor = Color.Gray;
             textBox.PlaceholderText = placeholder;
             textBox.UseSystemPasswordChar = isPassword;
-            textBox.TextAlign = HorizontalAlignment.Left;
+            // ContentAlignment gives each row a hex digit whose bits 1, 2 and 4 are Left, Center
+            // and Right, so the masks pick the column whatever the row.
+            textBox.TextAlign = ((int)textAlign & 0x222) != 0 ? HorizontalAlignment.Center
+                : ((int)textAlign & 0x444) != 0 ? HorizontalAlignment.Right
+                : HorizontalAlignment.Left;
             textBox.BackColor = Color.White;
             textBox.Margin = new Padding(0);
 

@@ -44,6 +44,20 @@ namespace brataVik
         }
 
         [Fact]
+        public void TextAlignSetsTheBoxsHorizontalAlignment()
+        {
+            // One box restyled in turn, so each call has to change what the last one set.
+            var box = new TextBox();
+
+            CustomStyleHelper.CreateStyledTextBox(box, textAlign: ContentAlignment.TopRight);
+            Assert.Equal(HorizontalAlignment.Right, box.TextAlign);
+            CustomStyleHelper.CreateStyledTextBox(box, textAlign: ContentAlignment.MiddleCenter);
+            Assert.Equal(HorizontalAlignment.Center, box.TextAlign);
+            CustomStyleHelper.CreateStyledTextBox(box);
+            Assert.Equal(HorizontalAlignment.Left, box.TextAlign);
+        }
+
+        [Fact]
         public void BorderIsPurpleOnlyWhileTheBoxHasFocus()
         {
             var box = new FocusBox();
