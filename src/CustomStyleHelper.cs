@@ -160,7 +160,20 @@ namespace brataVik
                                   UpdateColor();
                               };
 
+            // A style is often applied before the button gets its final size, so the corners are
+            // cut again whenever it is resized.
+            RoundCorners();
+            button.Resize += (s, e) => RoundCorners();
+
             return;
+
+            void RoundCorners()
+            {
+                using (GraphicsPath path = RoundedRect(new Rectangle(0, 0, button.Width, button.Height), radius))
+                {
+                    button.Region = new Region(path);
+                }
+            }
 
             void UpdateColor()
             {

@@ -106,6 +106,19 @@ namespace brataVik
             Assert.Equal(Color.Teal, button.BackColor);
         }
 
+        [Fact]
+        public void ButtonCornersAreRoundedAndFollowItsSize()
+        {
+            var button = new Button { Size = new Size(100, 40) };
+            CustomStyleHelper.ApplyRoundedButtonStyle(button, radius: 10);
+
+            Assert.False(button.Region.IsVisible(0, 0));
+            Assert.True(button.Region.IsVisible(50, 20));
+            button.Size = new Size(200, 60);
+            Assert.True(button.Region.IsVisible(150, 30));
+            Assert.False(button.Region.IsVisible(199, 0));
+        }
+
         // The middle of the top edge, where the border stroke is drawn over the panel.
         private static Color TopBorder(Panel panel)
         {
