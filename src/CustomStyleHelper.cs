@@ -96,6 +96,13 @@ namespace brataVik
             int diameter = radius * 2;
             var path = new GraphicsPath();
 
+            // GDI+ refuses an arc with no size, so a radius of 0 gives square corners.
+            if (radius <= 0)
+            {
+                path.AddRectangle(bounds);
+                return path;
+            }
+
             path.StartFigure();
             // Arcs run clockwise from the top-left. AddArc joins consecutive arcs with straight
             // edges, and CloseFigure draws the left edge.

@@ -117,6 +117,10 @@ namespace brataVik
             button.Size = new Size(200, 60);
             Assert.True(button.Region.IsVisible(150, 30));
             Assert.False(button.Region.IsVisible(199, 0));
+
+            var square = new Button();
+            CustomStyleHelper.ApplyRoundedButtonStyle(square, radius: 0);
+            Assert.True(square.Region.IsVisible(0, 0));
         }
 
         // The middle of the top edge, where the border stroke is drawn over the panel.
